@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class change : UnityEngine.MonoBehaviour
+{
+	public virtual void Main()
+	{
+	}
+}
