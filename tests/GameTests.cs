@@ -29,25 +29,19 @@ public class GameTests
 		return Play(Enumerable.Range(0, 400).Select(frame => frame % 90 == 0 ? key : "").ToArray());
 	}
 
-	[Fact]
-	public void LeftGladiatorTurnsAboutBodyThenEndAndBack()
+	// A frame turns 2 degrees about the body centre; the first key pivots on the end, the second turns back.
+	[Theory]
+	[InlineData("a", "s", "bodycenter (-7.00, 0.00, 0.00) end (-4.00, 0.10, 0.00) |", "bodycenter (-6.99, -0.10, 0.00) end (-4.00, 0.10, 0.00) |")]
+	[InlineData("n", "m", "| bodycenter2 (7.00, 0.00, 0.00) end2 (4.00, -0.10, 0.00)", "| bodycenter2 (6.99, 0.10, 0.00) end2 (4.00, -0.10, 0.00)")]
+	public void GladiatorTurnsAboutBodyThenEndAndBack(string pivotKey, string turnKey, string aboutBody, string aboutEnd)
 	{
-		var lines = Play("", "a", "s");
+		var lines = Play("", pivotKey, turnKey);
 		Assert.Equal("720 ,  1280", lines[0]);
-		Assert.StartsWith("bodycenter (-7.00, 0.00, 0.00) end (-4.00, 0.10, 0.00) |", lines[1]);
-		Assert.StartsWith("bodycenter (-6.99, -0.10, 0.00) end (-4.00, 0.10, 0.00) |", lines[2]);
-		Assert.StartsWith("bodycenter (-7.00, 0.00, 0.00) end (-4.00, 0.10, 0.00) |", lines[3]);
+		Assert.Contains(aboutBody, lines[1]);
+		Assert.Contains(aboutEnd, lines[2]);
+		Assert.Contains(aboutBody, lines[3]);
 		// Its own stick touches its body from the first frame, and wins nothing.
 		Assert.Equal(4, lines.Length);
-	}
-
-	[Fact]
-	public void RightGladiatorTurnsAboutBodyThenEndAndBack()
-	{
-		var lines = Play("", "n", "m");
-		Assert.EndsWith("| bodycenter2 (7.00, 0.00, 0.00) end2 (4.00, -0.10, 0.00)", lines[1]);
-		Assert.EndsWith("| bodycenter2 (6.99, 0.10, 0.00) end2 (4.00, -0.10, 0.00)", lines[2]);
-		Assert.EndsWith("| bodycenter2 (7.00, 0.00, 0.00) end2 (4.00, -0.10, 0.00)", lines[3]);
 	}
 
 	[Fact]
