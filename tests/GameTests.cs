@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -23,12 +24,6 @@ public class GameTests
 		return lines;
 	}
 
-	// Presses the key on frames 1, 91, 181, ...: the gladiator walks at the other one.
-	static string[] Walk(string key)
-	{
-		return Play(Enumerable.Range(0, 400).Select(frame => frame % 90 == 0 ? key : "").ToArray());
-	}
-
 	// A frame turns 2 degrees about the body centre; the first key pivots on the end, the second turns back.
 	[Theory]
 	[InlineData("a", "s", "bodycenter (-7.00, 0.00, 0.00) end (-4.00, 0.10, 0.00) |", "bodycenter (-6.99, -0.10, 0.00) end (-4.00, 0.10, 0.00) |")]
@@ -48,7 +43,7 @@ public class GameTests
 	public void WallsTurnEachStickBackAtTheScreenEdge()
 	{
 		var positions = Play(new string[400]).Skip(1)
-			.Select(line => Regex.Matches(line, @"-?\d+\.\d+").Select(number => float.Parse(number.Value)).ToArray())
+			.Select(line => Regex.Matches(line, @"-?\d+\.\d+").Select(number => float.Parse(number.Value, CultureInfo.InvariantCulture)).ToArray())
 			.ToList();
 		// The edge is 8.89 from the middle; one frame moves an end about 0.1.
 		Assert.InRange(positions.Min(numbers => numbers[3]), -9f, -8.8f);
@@ -60,7 +55,8 @@ public class GameTests
 	[InlineData("a", "Player2 won (1 times)")]
 	public void StickThatHitsTheOtherGladiatorWinsAndResetsBoth(string walkingKey, string win)
 	{
-		var lines = Walk(walkingKey);
+		// Pressed on frames 1, 91, 181, ...: the gladiator walks at the other one.
+		var lines = Play(Enumerable.Range(0, 400).Select(frame => frame % 90 == 0 ? walkingKey : "").ToArray());
 		var reset = lines[Array.IndexOf(lines, win) + 1];
 		Assert.Matches(@"^bodycenter \(-7\.00, 0\.00, 0\.00\) .* bodycenter2 \(7\.00, 0\.00, 0\.00\)", reset);
 		Assert.Single(lines, line => line.Contains("won"));

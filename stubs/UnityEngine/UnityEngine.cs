@@ -291,7 +291,7 @@ namespace UnityEngine
 
 		static void Trigger(Collider2D own, Collider2D other)
 		{
-			foreach (var script in own.gameObject.components.OfType<MonoBehaviour>().ToList())
+			foreach (var script in own.gameObject.components.OfType<MonoBehaviour>())
 			{
 				Send(script, "OnTriggerEnter2D", other);
 			}
