@@ -30,8 +30,8 @@ namespace UnityEngine
 		// Two decimals, and a value that rounds to zero unsigned, as Unity prints it.
 		public override string ToString()
 		{
-			const string two = "0.00;-0.00;0.00";
-			return string.Format(CultureInfo.InvariantCulture, "({0:" + two + "}, {1:" + two + "}, {2:" + two + "})", x, y, z);
+			const string twoDecimals = "0.00;-0.00;0.00";
+			return string.Format(CultureInfo.InvariantCulture, "({0:" + twoDecimals + "}, {1:" + twoDecimals + "}, {2:" + twoDecimals + "})", x, y, z);
 		}
 	}
 
